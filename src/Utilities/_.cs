@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Utilities
+{
+  internal static class TempFileHelper
+  {
+    private const int Code1024 = 1024;
+    internal const int Code1104 = 1104;
+    internal const int Code1106 = 1106;
+    internal const int Code1105 = 1105;
+    internal const int Code1107 = 1107;
+    internal const int Code1108 = 1108;
+    internal const int Code1109 = 1109;
+    internal const int Code1110 = 1110;
+    internal const int Code1111 = 1111;
+    internal const int Code1112 = 1112;
+    internal const int LastCode = 1113;
+
+    public static IntPtr SaveTempFile(string text)
+    {
+      IntPtr handle = IntPtr.Zero;
+      // The key doubles as the file name; when it is zero a new random key is drawn and written
+      // back here, so the returned key names the file just written.
+      IEnumerable<char> path = TempFileHelper.GetTempFilePath(ref handle);
+      // A null path means the directory lookup failed; the zero key is then returned and nothing
+      // is written.
+      if (path is string)
+      {
+        try
+        {
+          FileStream stream = new FileStream((string) path, FileMode.Create, FileAccess.Write);
+          StreamWriter writer = new StreamWriter((Stream) stream);
+          writer.WriteLine(text);
+          writer.Dispose();
+          stream.Dispose();
+        }
+        catch (Exception ex)
+        {
+          // Any write failure reports zero, which ReadTempFile treats as "no file".
+          handle = IntPtr.Zero;
+        }
+      }
+      return handle;
+    }
+
+    public static string ReadTempFile(IntPtr handle)
+    {
+      object text = (object) null;
+      // Zero is never looked up, because GetTempFilePath would mint a fresh random key instead of
+      // finding a file.
+      if (handle != IntPtr.Zero)
+      {
+        string path = TempFileHelper.GetTempFilePath(ref handle);
+        if (File.Exists(path))
+        {
+          try
+          {
+            FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
+            StreamReader reader = new StreamReader((Stream) stream);
+            text = (object) reader.ReadToEnd();
+            reader.Dispose();
+            stream.Dispose();
+          }
+          catch (Exception ex)
+          {
+            text = (object) null;
+          }
+        }
+      }
+      // Returns null for a zero key, a missing file or a read failure; text written by
+      // SaveTempFile ends with the extra line break from WriteLine.
+      return text as string;
+    }
+
+    private static string GetTempFilePath(ref IntPtr handle)
+    {
+      string directory = Environment.GetEnvironmentVariable(a.MonoFlat_Separator.hm(8, 4L, 953490849));
+      if (directory == null)
+        return null;
+      if (handle == IntPtr.Zero)
+      {
+        DateTime now = DateTime.Now;
+        // Seeding from the millisecond gives only 1000 seeds, so keys from separate calls can
+        // repeat and overwrite each other's file.
+        Random random = new Random(now.Millisecond);
+        handle = new IntPtr(random.Next());
+      }
+      return directory + a.MonoFlat_TextBox.hg(1752541371, 9L, 24, 1) + handle.ToString() + a.MonoFlat_Separator.hm(6, 11L, 953490735);
+    }
+  }
+
+  internal sealed class RoundedControl : Control
+  {
+    public static GraphicsPath CreateRoundedPath(Rectangle bounds, int radius)
+    {
+      GraphicsPath path = new GraphicsPath();
+      int diameter = radius * 2;
+      path.AddArc(new Rectangle(bounds.X, bounds.Y, diameter, diameter), -180f, 90f);
+      path.AddArc(new Rectangle(bounds.Width - diameter + bounds.X, bounds.Y, diameter, diameter), -90f, 90f);
+      path.AddArc(new Rectangle(bounds.Width - diameter + bounds.X, bounds.Height - diameter + bounds.Y, diameter, diameter), 0.0f, 90f);
+      path.AddArc(new Rectangle(bounds.X, bounds.Height - diameter + bounds.Y, diameter, diameter), 90f, 90f);
+      // Closes the left edge from the bottom-left arc back up to the top-left arc.
+      path.AddLine(new Point(bounds.X, bounds.Height - diameter + bounds.Y), new Point(bounds.X, radius + bounds.Y));
+      return path;
+    }
+
+    public RoundedControl()
+    {
+    }
+  }
+}
