@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using Utilities;
 using Xunit;
 
@@ -53,6 +54,38 @@ namespace Tests
 			{
 				Assert.True(path.IsVisible(60, 50));
 				Assert.False(path.IsVisible(11, 21));
+			}
+		}
+	}
+
+	public class TempFileHelperTests
+	{
+		private const string Variable = "hm_8_4_953490849";
+
+		[Fact]
+		public void ReadsEachSavedTextBackByItsKey()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(folder);
+			try
+			{
+				Environment.SetEnvironmentVariable(Variable, folder);
+				// Saved back to back, within a millisecond of each other.
+				var keys = new IntPtr[10];
+				for (int i = 0; i < keys.Length; i++)
+					keys[i] = TempFileHelper.SaveTempFile("text " + i);
+
+				for (int i = 0; i < keys.Length; i++)
+					Assert.Equal("text " + i, TempFileHelper.ReadTempFile(keys[i]));
+
+				Environment.SetEnvironmentVariable(Variable, null);
+				Assert.Equal(IntPtr.Zero, TempFileHelper.SaveTempFile("lost"));
+				Assert.Null(TempFileHelper.ReadTempFile(IntPtr.Zero));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable(Variable, null);
+				Directory.Delete(folder, true);
 			}
 		}
 	}

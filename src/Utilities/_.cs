@@ -20,6 +20,7 @@ namespace Utilities
     internal const int Code1111 = 1111;
     internal const int Code1112 = 1112;
     internal const int LastCode = 1113;
+    private static readonly Random random = new Random();
 
     public static IntPtr SaveTempFile(string text)
     {
@@ -35,7 +36,7 @@ namespace Utilities
         {
           FileStream stream = new FileStream((string) path, FileMode.Create, FileAccess.Write);
           StreamWriter writer = new StreamWriter((Stream) stream);
-          writer.WriteLine(text);
+          writer.Write(text);
           writer.Dispose();
           stream.Dispose();
         }
@@ -72,8 +73,7 @@ namespace Utilities
           }
         }
       }
-      // Returns null for a zero key, a missing file or a read failure; text written by
-      // SaveTempFile ends with the extra line break from WriteLine.
+      // Returns null for a zero key, a missing file or a read failure.
       return text as string;
     }
 
@@ -84,11 +84,7 @@ namespace Utilities
         return null;
       if (handle == IntPtr.Zero)
       {
-        DateTime now = DateTime.Now;
-        // Seeding from the millisecond gives only 1000 seeds, so keys from separate calls can
-        // repeat and overwrite each other's file.
-        Random random = new Random(now.Millisecond);
-        handle = new IntPtr(random.Next());
+        handle = new IntPtr(TempFileHelper.random.Next());
       }
       return directory + a.MonoFlat_TextBox.hg(1752541371, 9L, 24, 1) + handle.ToString() + a.MonoFlat_Separator.hm(6, 11L, 953490735);
     }
