@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using Utilities;
 using Xunit;
@@ -54,6 +55,9 @@ namespace Tests
 			{
 				Assert.True(path.IsVisible(60, 50));
 				Assert.False(path.IsVisible(11, 21));
+				// A control's Region is built from the region's scans; an open figure gives none under Mono.
+				using (var region = new Region(path))
+					Assert.NotEmpty(region.GetRegionScans(new Matrix()));
 			}
 		}
 	}

@@ -102,6 +102,7 @@ namespace Utilities
       path.AddArc(new Rectangle(bounds.X, bounds.Height - diameter + bounds.Y, diameter, diameter), 90f, 90f);
       // Closes the left edge from the bottom-left arc back up to the top-left arc.
       path.AddLine(new Point(bounds.X, bounds.Height - diameter + bounds.Y), new Point(bounds.X, radius + bounds.Y));
+      path.CloseFigure();
       return path;
     }
 
