@@ -29,10 +29,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ContextConstructorActivatesTheInstance()
+		public void ContextAndFullNameConstructorsActivateTheInstance()
 		{
 			var context = ActivationContext.CreatePartialActivationContext(new ApplicationIdentity("Sample, Version=1.0.0.0"));
 			Assert.True(new a.ActivationArguments(context).ActivateInstance);
+
+			var arguments = new a.ActivationArguments("Sample", new[] { "app.manifest" }, null);
+			var copy = (a.ActivationArguments)arguments.Duplicate();
+			arguments.ManifestPaths[0] = "changed";
+
+			Assert.True(copy.ActivateInstance);
+			Assert.Equal(new[] { "app.manifest" }, copy.ManifestPaths);
+			Assert.Null(copy.ActivationData);
 		}
 	}
 

@@ -34,6 +34,8 @@ namespace Tests
 			{
 				bar.Value = 150;
 				Assert.Equal(100f, bar.Value);
+				bar.Value = -10;
+				Assert.Equal(0f, bar.Value);
 
 				bar.Value = 30;
 				bar.Minimum = 40;
