@@ -185,7 +185,8 @@ namespace Utilities
 			// arc ends.
 			ProgressArgs.EndAngle = 360 - ProgressArgs.Angle;
 
-			using (Pen Pen1 = new Pen(new HatchBrush(HatchStyle.LightUpwardDiagonal, _BorderColor, ErrorColor), 4f), Pen2 = new Pen(ProgressArgs.Color, 4f))
+			using (HatchBrush Brush1 = new HatchBrush(HatchStyle.LightUpwardDiagonal, _BorderColor, ErrorColor))
+			using (Pen Pen1 = new Pen(Brush1, 4f), Pen2 = new Pen(ProgressArgs.Color, 4f))
 			{
 			  // Starting at -90 puts the ring's start at the top, since GDI+ angles run clockwise
 			  // from the right; the 2-pixel inset keeps the 4-pixel pen inside the control.
@@ -209,13 +210,16 @@ namespace Utilities
 			}
 			else
 			{
-				if (ProgressArgs.UpdatePersentage)
+				using (Font ProgressFonts = new Font("Segoe UI", 9, FontStyle.Bold))
 				{
-					DrawCenteredText(gp, Value + Persent, new Font("Segoe UI", 9, FontStyle.Bold), Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
-				}
-				else
-				{
-					DrawCenteredText(gp, Value.ToString(), new Font("Segoe UI", 9, FontStyle.Bold), Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+					if (ProgressArgs.UpdatePersentage)
+					{
+						DrawCenteredText(gp, Value + Persent, ProgressFonts, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+					}
+					else
+					{
+						DrawCenteredText(gp, Value.ToString(), ProgressFonts, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+					}
 				}
 			}
 
@@ -224,7 +228,10 @@ namespace Utilities
 
 
 			// A height of Height + 27 centres the caption about 13 pixels below the number.
-			DrawCenteredText(gp, Text.ToUpper(), new Font("Segoe UI", 6f, FontStyle.Bold), Color.FromArgb(170, 170, 170), new Rectangle(2, 2, Width, Height + 27));
+			using (Font CaptionFont = new Font("Segoe UI", 6f, FontStyle.Bold))
+			{
+				DrawCenteredText(gp, Text.ToUpper(), CaptionFont, Color.FromArgb(170, 170, 170), new Rectangle(2, 2, Width, Height + 27));
+			}
 		}
 	}
 }
