@@ -34,11 +34,9 @@ namespace Utilities
       {
         try
         {
-          FileStream stream = new FileStream((string) path, FileMode.Create, FileAccess.Write);
-          StreamWriter writer = new StreamWriter((Stream) stream);
-          writer.Write(text);
-          writer.Dispose();
-          stream.Dispose();
+          using (FileStream stream = new FileStream((string) path, FileMode.Create, FileAccess.Write))
+          using (StreamWriter writer = new StreamWriter((Stream) stream))
+            writer.Write(text);
         }
         catch (Exception ex)
         {
@@ -61,11 +59,9 @@ namespace Utilities
         {
           try
           {
-            FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-            StreamReader reader = new StreamReader((Stream) stream);
-            text = (object) reader.ReadToEnd();
-            reader.Dispose();
-            stream.Dispose();
+            using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
+            using (StreamReader reader = new StreamReader((Stream) stream))
+              text = (object) reader.ReadToEnd();
           }
           catch (Exception ex)
           {
