@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.IO;
-using System.Windows.Forms;
 
 namespace Utilities
 {
@@ -83,27 +80,6 @@ namespace Utilities
         handle = new IntPtr(TempFileHelper.random.Next());
       }
       return directory + a.MonoFlat_TextBox.hg(1752541371, 9L, 24, 1) + handle.ToString() + a.MonoFlat_Separator.hm(6, 11L, 953490735);
-    }
-  }
-
-  internal sealed class RoundedControl : Control
-  {
-    public static GraphicsPath CreateRoundedPath(Rectangle bounds, int radius)
-    {
-      GraphicsPath path = new GraphicsPath();
-      int diameter = radius * 2;
-      path.AddArc(new Rectangle(bounds.X, bounds.Y, diameter, diameter), -180f, 90f);
-      path.AddArc(new Rectangle(bounds.Width - diameter + bounds.X, bounds.Y, diameter, diameter), -90f, 90f);
-      path.AddArc(new Rectangle(bounds.Width - diameter + bounds.X, bounds.Height - diameter + bounds.Y, diameter, diameter), 0.0f, 90f);
-      path.AddArc(new Rectangle(bounds.X, bounds.Height - diameter + bounds.Y, diameter, diameter), 90f, 90f);
-      // Closes the left edge from the bottom-left arc back up to the top-left arc.
-      path.AddLine(new Point(bounds.X, bounds.Height - diameter + bounds.Y), new Point(bounds.X, radius + bounds.Y));
-      path.CloseFigure();
-      return path;
-    }
-
-    public RoundedControl()
-    {
     }
   }
 }
