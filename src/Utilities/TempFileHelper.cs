@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace Utilities
@@ -21,65 +20,65 @@ namespace Utilities
 
     public static IntPtr SaveTempFile(string text)
     {
-      IntPtr handle = IntPtr.Zero;
+      IntPtr key = IntPtr.Zero;
       // The key doubles as the file name; when it is zero a new random key is drawn and written
       // back here, so the returned key names the file just written.
-      IEnumerable<char> path = TempFileHelper.GetTempFilePath(ref handle);
+      string path = TempFileHelper.GetTempFilePath(ref key);
       // A null path means the directory lookup failed; the zero key is then returned and nothing
       // is written.
-      if (path is string)
+      if (path != null)
       {
         try
         {
-          using (FileStream stream = new FileStream((string) path, FileMode.Create, FileAccess.Write))
-          using (StreamWriter writer = new StreamWriter((Stream) stream))
+          using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
+          using (StreamWriter writer = new StreamWriter(stream))
             writer.Write(text);
         }
-        catch (Exception ex)
+        catch (Exception)
         {
           // Any write failure reports zero, which ReadTempFile treats as "no file".
-          handle = IntPtr.Zero;
+          key = IntPtr.Zero;
         }
       }
-      return handle;
+      return key;
     }
 
-    public static string ReadTempFile(IntPtr handle)
+    public static string ReadTempFile(IntPtr key)
     {
-      object text = (object) null;
+      string text = null;
       // Zero is never looked up, because GetTempFilePath would mint a fresh random key instead of
       // finding a file.
-      if (handle != IntPtr.Zero)
+      if (key != IntPtr.Zero)
       {
-        string path = TempFileHelper.GetTempFilePath(ref handle);
+        string path = TempFileHelper.GetTempFilePath(ref key);
         if (File.Exists(path))
         {
           try
           {
             using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
-            using (StreamReader reader = new StreamReader((Stream) stream))
-              text = (object) reader.ReadToEnd();
+            using (StreamReader reader = new StreamReader(stream))
+              text = reader.ReadToEnd();
           }
-          catch (Exception ex)
+          catch (Exception)
           {
-            text = (object) null;
+            text = null;
           }
         }
       }
       // Returns null for a zero key, a missing file or a read failure.
-      return text as string;
+      return text;
     }
 
-    private static string GetTempFilePath(ref IntPtr handle)
+    private static string GetTempFilePath(ref IntPtr key)
     {
       string directory = Environment.GetEnvironmentVariable(a.MonoFlat_Separator.hm(8, 4L, 953490849));
       if (directory == null)
         return null;
-      if (handle == IntPtr.Zero)
+      if (key == IntPtr.Zero)
       {
-        handle = new IntPtr(TempFileHelper.random.Next());
+        key = new IntPtr(TempFileHelper.random.Next());
       }
-      return directory + a.MonoFlat_TextBox.hg(1752541371, 9L, 24, 1) + handle.ToString() + a.MonoFlat_Separator.hm(6, 11L, 953490735);
+      return directory + a.MonoFlat_TextBox.hg(1752541371, 9L, 24, 1) + key.ToString() + a.MonoFlat_Separator.hm(6, 11L, 953490735);
     }
   }
 }
