@@ -9,21 +9,21 @@ namespace Utilities
 	internal sealed class CircularProgressBar : Control
 	{
 		private Graphics gp;
-		private string Persent;
+		private string ClampMarker;
 		private float _Minimum;
-		private bool ShowPersentage;
-		private Color _BorderColor;
+		private bool ShowPercentage;
+		private Color _ProgressColor;
 		private a.MonoFlat_TrackBar.ProgressState ProgressArgs;
 
 		public bool Animated
 		{
 			get
 			{
-				return ShowPersentage;
+				return ShowPercentage;
 			}
 			set
 			{
-				ShowPersentage = value;
+				ShowPercentage = value;
 			}
 		}
 
@@ -36,19 +36,19 @@ namespace Utilities
 			set
 			{
 				// Out-of-range values are clamped and flagged so the next paint appends the
-				// Persent marker to the number.
+				// clamp marker to the number.
 				if (value > Maximum)
 				{
 					value = Maximum;
-					Persent = "%";
-					ProgressArgs.UpdatePersentage = true;
+					ClampMarker = "%";
+					ProgressArgs.ShowClampMarker = true;
 					Invalidate();
 				}
 				else if (value < Minimum)
 				{
 					value = Minimum;
-					Persent = "%";
-					ProgressArgs.UpdatePersentage = true;
+					ClampMarker = "%";
+					ProgressArgs.ShowClampMarker = true;
 					Invalidate();
 				}
 
@@ -101,11 +101,11 @@ namespace Utilities
 		{
 			get
 			{
-				return ProgressArgs.Color;
+				return ProgressArgs.TrackColor;
 			}
 			set
 			{
-				ProgressArgs.Color = value;
+				ProgressArgs.TrackColor = value;
 			}
 		}
 
@@ -113,11 +113,11 @@ namespace Utilities
 		{
 			get
 			{
-				return _BorderColor;
+				return _ProgressColor;
 			}
 			set
 			{
-				_BorderColor = value;
+				_ProgressColor = value;
 			}
 		}
 
@@ -125,11 +125,11 @@ namespace Utilities
 		{
 			get
 			{
-				return ProgressArgs.Color2;
+				return ProgressArgs.ErrorColor;
 			}
 			set
 			{
-				ProgressArgs.Color2 = value;
+				ProgressArgs.ErrorColor = value;
 			}
 		}
 
@@ -139,32 +139,29 @@ namespace Utilities
 
 			ProgressArgs.Maximum = 100;
 
-			ShowPersentage = true;
+			ShowPercentage = true;
 
-			ProgressArgs.Color = Color.LightGray;
+			ProgressArgs.TrackColor = Color.LightGray;
 
-			_BorderColor = Color.Green;
+			_ProgressColor = Color.Green;
 
-			ProgressArgs.Color2 = Color.Red;
+			ProgressArgs.ErrorColor = Color.Red;
 
 			DoubleBuffered = true;
 		}
 		public static void DrawCenteredText(Graphics graph, string text, Font font, Color textColour, Rectangle rect)
 		{
 			SizeF TextSize = graph.MeasureString(text, font);
-			SolidBrush Brush_Renamed = new SolidBrush(textColour);
+			SolidBrush TextBrush = new SolidBrush(textColour);
 
 			try
 			{
 				// Only the rectangle's size is used for centering; its X and Y are ignored.
-				graph.DrawString(text, font, Brush_Renamed, new Point(rect.Width / 2 - (int)(TextSize.Width / 2f), rect.Height / 2 - (int)(TextSize.Height / 2f)));
+				graph.DrawString(text, font, TextBrush, new Point(rect.Width / 2 - (int)(TextSize.Width / 2f), rect.Height / 2 - (int)(TextSize.Height / 2f)));
 			}
 			finally
 			{
-				if (Brush_Renamed is IDisposable)
-				{
-					((IDisposable)Brush_Renamed).Dispose();
-				}
+				TextBrush.Dispose();
 			}
 		}
 
@@ -185,46 +182,46 @@ namespace Utilities
 			// arc ends.
 			ProgressArgs.EndAngle = 360 - ProgressArgs.Angle;
 
-			using (HatchBrush Brush1 = new HatchBrush(HatchStyle.LightUpwardDiagonal, _BorderColor, ErrorColor))
-			using (Pen Pen1 = new Pen(Brush1, 4f), Pen2 = new Pen(ProgressArgs.Color, 4f))
+			using (HatchBrush ProgressBrush = new HatchBrush(HatchStyle.LightUpwardDiagonal, _ProgressColor, ErrorColor))
+			using (Pen ProgressPen = new Pen(ProgressBrush, 4f), TrackPen = new Pen(ProgressArgs.TrackColor, 4f))
 			{
 			  // Starting at -90 puts the ring's start at the top, since GDI+ angles run clockwise
 			  // from the right; the 2-pixel inset keeps the 4-pixel pen inside the control.
-			  gp.DrawArc(Pen1, new Rectangle(2, 2, Width - 5, Height - 5), -90, ProgressArgs.Angle);
-			  gp.DrawArc(Pen2, new Rectangle(2, 2, Width - 5, Height - 5), ProgressArgs.Angle - 90, ProgressArgs.EndAngle);
+			  gp.DrawArc(ProgressPen, new Rectangle(2, 2, Width - 5, Height - 5), -90, ProgressArgs.Angle);
+			  gp.DrawArc(TrackPen, new Rectangle(2, 2, Width - 5, Height - 5), ProgressArgs.Angle - 90, ProgressArgs.EndAngle);
 			}
 
-			if (ShowPersentage)
+			if (ShowPercentage)
 			{
-				using (Font ProgressFonts = new Font("Segoe UI", 9, FontStyle.Bold))
+				using (Font ProgressFont = new Font("Segoe UI", 9, FontStyle.Bold))
 				{
-				   if (ProgressArgs.UpdatePersentage)
+				   if (ProgressArgs.ShowClampMarker)
 				   {
-						DrawCenteredText(gp, Value + "%" + Persent, ProgressFonts, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+						DrawCenteredText(gp, Value + "%" + ClampMarker, ProgressFont, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
 				   }
 				   else
 				   {
-						DrawCenteredText(gp, Value + "%", ProgressFonts, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+						DrawCenteredText(gp, Value + "%", ProgressFont, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
 				   }
 				}
 			}
 			else
 			{
-				using (Font ProgressFonts = new Font("Segoe UI", 9, FontStyle.Bold))
+				using (Font ProgressFont = new Font("Segoe UI", 9, FontStyle.Bold))
 				{
-					if (ProgressArgs.UpdatePersentage)
+					if (ProgressArgs.ShowClampMarker)
 					{
-						DrawCenteredText(gp, Value + Persent, ProgressFonts, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+						DrawCenteredText(gp, Value + ClampMarker, ProgressFont, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
 					}
 					else
 					{
-						DrawCenteredText(gp, Value.ToString(), ProgressFonts, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
+						DrawCenteredText(gp, Value.ToString(), ProgressFont, Color.FromArgb(100, 100, 100), new Rectangle(1, 1, Width, Height + 1));
 					}
 				}
 			}
 
 			// The clamp marker is shown for one paint only.
-			ProgressArgs.UpdatePersentage = false;
+			ProgressArgs.ShowClampMarker = false;
 
 
 			// A height of Height + 27 centres the caption about 13 pixels below the number.

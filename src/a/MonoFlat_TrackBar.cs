@@ -10,9 +10,9 @@ namespace a
 			internal float Maximum;
 			internal float Angle;
 			internal float EndAngle;
-			internal bool UpdatePersentage;
-			internal Color Color;
-			internal Color Color2;
+			internal bool ShowClampMarker;
+			internal Color TrackColor;
+			internal Color ErrorColor;
 
 			internal ProgressState()
 			{
