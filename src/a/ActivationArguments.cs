@@ -1,9 +1,5 @@
 using System;
 using System.Security.Policy;
-using Microsoft.VisualBasic;
-using System.Drawing.Text;
-using System.Drawing.Drawing2D;
-using System.Windows.Forms;
 
 namespace a
 {

@@ -1,10 +1,6 @@
 using System.Security.AccessControl;
-using Microsoft.VisualBasic;
 using System.Drawing;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Drawing.Text;
-using System.Drawing.Drawing2D;
 using System.Security.Principal;
 
 namespace a
