@@ -134,13 +134,13 @@ namespace a
 			if (_manifestPaths != null)
 			{
 				activationArguments._manifestPaths = new string[_manifestPaths.Length];
-				(_manifestPaths).CopyTo((activationArguments._manifestPaths), 0);
+				_manifestPaths.CopyTo(activationArguments._manifestPaths, 0);
 			}
 
 			if (_activationData != null)
 			{
 				activationArguments._activationData = new string[_activationData.Length];
-				(_activationData).CopyTo((activationArguments._activationData), 0);
+				_activationData.CopyTo(activationArguments._activationData, 0);
 			}
 
 			return activationArguments;
